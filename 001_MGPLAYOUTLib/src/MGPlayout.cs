@@ -37,11 +37,46 @@ namespace MGPLAYOUTLib
         public int nBits;
 
         /// <summary>
-        /// Marshalled as a BSTR, so the marshaller allocates and frees it with the system string
-        /// allocator rather than the CharSet setting.
+        /// The BSTR pointer itself, kept as an IntPtr (same size) because Mono cannot marshal a BSTR
+        /// field inside a struct; Marshal.PtrToStringBSTR reads it.
         /// </summary>
-        [MarshalAs(UnmanagedType.BStr)]
-        public string bsObjectName;
+        public IntPtr bsObjectName;
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Ansi, Pack = 8)]
+    public struct AUD_PROPS
+    {
+
+        public int nSamplesPerSec;
+
+        public int nChannels;
+
+        public int nBitsPerSample;
+    }
+
+    /// <summary>
+    /// The coclass interfaces: the default interface of each engine class.
+    /// </summary>
+    [ComImport()]
+    [Guid("83D38460-451C-4888-A3FC-2DCD544000CE")]
+    [CoClass(typeof(CoMGPlayoutClass))]
+    public interface CoMGPlayout : IMGPlayout
+    {
+    }
+
+    [ComImport()]
+    [Guid("83D38460-451C-4888-A3FC-2DCD544000CE")]
+    [CoClass(typeof(CoPlayoutFileSrcClass))]
+    public interface CoPlayoutFileSrc : IMGPlayout
+    {
+    }
+
+    /// <summary>
+    /// The event interface of IMGEvents; nothing subscribes to its event, so it declares no member.
+    /// </summary>
+    [ComVisible(false)]
+    public interface IMGEvents_Event
+    {
     }
 
     /// <summary>
@@ -355,6 +390,15 @@ namespace MGPLAYOUTLib
         eMGPM_Continue = 0,
 
         eMGPM_Shuffle = 1,
+    }
+
+    /// <summary>
+    /// The IMediaSeeking positioning flags passed to SetPositions.
+    /// </summary>
+    public enum eMGSeekFlags
+    {
+
+        MG_SF_ABSOLUTE_POSITION = 1,
     }
 
     public enum eMGPreviewDeinterlace
