@@ -34,6 +34,7 @@ namespace PlayoutStudio
 			((MainForm)ParentForm).newToolStripButton.Click += new System.EventHandler(this.new_Click);
 			((MainForm)ParentForm).saveToolStripMenuItem.Click += new System.EventHandler(this.save_Click);
 			((MainForm)ParentForm).saveToolStripButton.Click += new System.EventHandler(this.save_Click);
+			((MainForm)ParentForm).m_fmPreview.tscheckLoop.Click += new System.EventHandler(this.tsbnLoop_Click);
 		}
 
 		private void new_Click(object sender, System.EventArgs e)
@@ -189,7 +190,7 @@ namespace PlayoutStudio
 				 
 				// The player is still empty right after adding the first file, so only then are
 				// renderers, aspect, overlay, preview and output properties set up.
-				if ( MGInfo.eState == MGPLAYOUTLib.eMGState.MGST_EMPTY )
+				if ( MGInfo.eState == MGPLAYOUTLib.eMGState.eMGS_NotInit )
 				{
 					// Attach to video and audio rendereres
 					object o = new object();
@@ -201,7 +202,7 @@ namespace PlayoutStudio
 					// T&G Overlay
 					PICTUREMIXERLib.CoPictureMixerClass TnGOverlay = ((MainForm)ParentForm).GetTnGOverlay();
 					if ( TnGOverlay != null )
-						((MainForm)ParentForm).GetPlayout().AddFilter(MGPLAYOUTLib.eMGFilterType.MG_PT_PICTURE_INPUT, TnGOverlay, "AlnoDex T & G Overlay");
+						((MainForm)ParentForm).GetPlayout().AddFilter(MGPLAYOUTLib.eMGFilterType.eMGFT_Video, TnGOverlay, "AlnoDex T & G Overlay");
 
 					m_player.EnableVideo(0, (((MainForm)ParentForm).m_fmPreview.tscheckPreview.Checked ? 1:0));
 					
@@ -486,7 +487,7 @@ namespace PlayoutStudio
 		{
 			try 
 			{
-				((MainForm)ParentForm).GetPlayout().SetPlayingMode(MGPLAYOUTLib.eMGPlayingMode.MG_PM_ALL_LOOPING, (((MainForm)ParentForm).m_fmPreview.tscheckLoop.Checked ? 1:0));
+				((MainForm)ParentForm).GetPlayout().SetPlayingMode(MGPLAYOUTLib.eMGPlayingMode.eMGPM_Continue, (((MainForm)ParentForm).m_fmPreview.tscheckLoop.Checked ? 1:0));
 			}
 			catch (Exception ex){}
 		}

@@ -59,12 +59,12 @@ namespace PlayoutStudio
             ITEM_TYPE it;
             CoPictureMixerClass obj = m_fmMain.GetTnGOverlay();
             obj.GetItemInfo2(Item.Index, out nCookie, out sName, out it);
-            if (it == ITEM_TYPE.ITEM_IMAGE) {
+            if (it == ITEM_TYPE.ITEM_TYPE_IMAGE) {
                 _propertyGrid.SelectedObject = new CImageProp(this, Item);
                 return;
             }
             // For any other item type, the previous grid object stays in place.
-            if (it == ITEM_TYPE.ITEM_TEXT) {
+            if (it == ITEM_TYPE.ITEM_TYPE_TEXT) {
                 _propertyGrid.SelectedObject = new CTextProp(this, Item);
             }
         }
@@ -314,8 +314,8 @@ namespace PlayoutStudio
             {
                 get
                 {
-                    if (m_it == ITEM_TYPE.ITEM_IMAGE) return "Image"; 
-                    if (m_it == ITEM_TYPE.ITEM_TEXT) return "Text";
+                    if (m_it == ITEM_TYPE.ITEM_TYPE_IMAGE) return "Image"; 
+                    if (m_it == ITEM_TYPE.ITEM_TYPE_TEXT) return "Text";
                     return "?";
                 }
             }
@@ -468,7 +468,7 @@ namespace PlayoutStudio
                 fontNew.lfWidth = lf.lfWidth;
 
                 int nCookie;
-                m_obj.AddOutlinedText(ITEM_TYPE.ITEM_TEXT, ref fontNew, 0, ref op, ref size, out nCookie);
+                m_obj.AddOutlinedText(ITEM_TYPE.ITEM_TYPE_TEXT, ref fontNew, 0, ref op, ref size, out nCookie);
                 m_obj.SwitchItems2(m_nCookie, nCookie);
                 m_obj.RemoveItem2(m_nCookie);
                 m_fmProp.m_fmMain.m_fmTnG.UpdateList();
