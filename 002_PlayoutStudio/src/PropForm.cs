@@ -265,6 +265,7 @@ namespace PlayoutStudio
                             m_obj.SetSeekingFile(m_nIndex);
                             m_obj.SetInOut(m_nIndex, ref m_lStart, ref m_lStop);
                             m_obj.GetInOut(m_nIndex, out m_lStart, out m_lStop);
+                            m_fmProp.m_fmMain.m_fmPlaylist.UpdateListItem(ref m_Item, m_nIndex);
                         }
                         catch (Exception) { } 
                     }
