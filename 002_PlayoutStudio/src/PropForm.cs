@@ -353,6 +353,8 @@ namespace PlayoutStudio
                         m_obj.SetItemPos2(m_nCookie, value.X, value.Y);
                         m_op.nPosX = value.X;
                         m_op.nPosY = value.Y;
+                        // Refreshes the TnG list, which shows the item's location.
+                        m_fmProp.m_fmMain.m_fmTnG.UpdateList();
                     }
                 }
             }
@@ -373,6 +375,7 @@ namespace PlayoutStudio
                         m_obj.SetItemMovement(m_nCookie, value.Width, value.Height, m_op.bNoOffscreen);
                         m_op.dblXDelta = value.Width;
                         m_op.dblYDelta = value.Height;
+                        m_fmProp.m_fmMain.m_fmTnG.UpdateList();
                     }
                 }
             }
