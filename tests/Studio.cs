@@ -83,16 +83,19 @@ namespace PlayoutStudio.Tests
 			return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToList();
 		}
 
+		static readonly FieldInfo s_msgboxText = typeof(MessageBox).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
+			.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+
 		/// <summary>
-		/// Runs the action and answers the modal box or dialog it opens.
+		/// Runs the action and answers the first modal message box, or file dialog, that it opens.
 		/// </summary>
-		static void WhenShown(Action<Form> answer, Action action)
+		static void WhenShown(bool messageBox, Action<Form> answer, Action action)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += (s, e) =>
 			{
-				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && (f.GetType() == s_msgboxText.DeclaringType) == messageBox);
 				if (box == null)
 					return;
 				timer.Stop();
@@ -115,9 +118,9 @@ namespace PlayoutStudio.Tests
 		public static string Message(Action action)
 		{
 			string text = null;
-			WhenShown(box =>
+			WhenShown(true, box =>
 			{
-				text = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+				text = box.Text + ": " + s_msgboxText.GetValue(box);
 				box.Close();
 			}, action);
 			return text;
@@ -128,7 +131,7 @@ namespace PlayoutStudio.Tests
 		/// </summary>
 		public static void PickFile(string fileName, Action action)
 		{
-			WhenShown(dialog =>
+			WhenShown(false, dialog =>
 			{
 				dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
 				((Button)dialog.AcceptButton).PerformClick();
