@@ -35,6 +35,9 @@ namespace PlayoutStudio.Tests
 				player.GetFilter(eMGFilterType.eMGFT_Video, 0, out filter, out name);
 				Assert.Equal(new[] { 1, 1, 1 }, new[] { keep, video, filters });
 				Assert.Same(main.GetTnGOverlay(), filter);
+				int preview, notify;
+				player.GetOutputWindow(0, out preview, out notify);
+				Assert.Equal(main.m_fmPreview.panelVideo.Handle.ToInt32(), preview);
 				Assert.Equal(25.0, RT_Conv.m_vidProps.dblRate);
 
 				Assert.Equal(Screen.AllScreens.Length, main.m_fmOutput.comboOutput.Items.Count);
