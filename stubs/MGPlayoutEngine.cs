@@ -75,24 +75,17 @@ namespace Stubs
 				else
 					facts[section + "." + kv[0]] = kv[1];
 			}
-			Func<string, double> number = key =>
+			Func<string, double> parse = text =>
 			{
-				string s;
 				double d;
-				if (!facts.TryGetValue(key, out s) || !double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-					return 0;
-				return d;
+				return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0;
 			};
+			Func<string, double> number = key => parse(facts.ContainsKey(key) ? facts[key] : "");
+			// "25/1" or "4:3" as its two terms; anything else as zeros.
 			Func<string, char, double[]> ratio = (key, sep) =>
 			{
-				string s;
-				facts.TryGetValue(key, out s);
-				string[] parts = (s ?? "").Split(sep);
-				double a, b;
-				if (parts.Length != 2 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out a)
-					|| !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out b))
-					return new double[] { 0, 0 };
-				return new double[] { a, b };
+				string[] parts = (facts.ContainsKey(key) ? facts[key] : "").Split(sep);
+				return parts.Length == 2 ? new double[] { parse(parts[0]), parse(parts[1]) } : new double[] { 0, 0 };
 			};
 
 			Entry e = new Entry();
