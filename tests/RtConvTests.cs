@@ -20,6 +20,7 @@ namespace PlayoutStudio.Tests
 				RT_Conv.m_vidProps.dblRate = 30;
 				Assert.Equal("00:00:00:15", RT_Conv.RT2String(5000000));
 				Assert.Equal(5000000L, RT_Conv.String2RT("15f"));
+				Assert.Equal("00:00:00:01", RT_Conv.RT2String(RT_Conv.String2RT("00:00:00:01")));
 			}
 			finally
 			{

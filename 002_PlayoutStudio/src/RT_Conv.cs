@@ -103,8 +103,9 @@ namespace PlayoutStudio
 				}
 			}
 
-			// Frames become a fraction of a second: 10 frames at 25 fps adds 4,000,000 units.
-			long rv = (long)((seconds * 10000000) + (tmp2 * 10000000) / (m_vidProps.dblRate == 0 ? 25.0 : m_vidProps.dblRate));
+			// Frames become a fraction of a second: 10 frames at 25 fps adds 4,000,000 units. It is
+			// rounded up, so the value lies inside its frame and RT2String reads the same frame back.
+			long rv = (long)Math.Ceiling((seconds * 10000000) + (tmp2 * 10000000) / (m_vidProps.dblRate == 0 ? 25.0 : m_vidProps.dblRate));
 
 			return rv;
 		}
