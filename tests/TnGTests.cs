@@ -117,6 +117,9 @@ namespace PlayoutStudio.Tests
 				Assert.True(op.dblOutlineWidth > 0);
 
 				props["Visible"].SetValue(item, true);
+				Focus(tng.listItems, 1);
+				Font font1 = new Font(FontFamily.GenericMonospace, 20f);
+				TypeDescriptor.GetProperties(grid.SelectedObject)["Font"].SetValue(grid.SelectedObject, font1);
 				Font font = new Font(FontFamily.GenericSansSerif, 30f, FontStyle.Bold);
 				props["Font"].SetValue(item, font);
 				Assert.Equal(new[] { "Text # 2", "first\nsecond" }, MixerNames(main));
@@ -126,6 +129,8 @@ namespace PlayoutStudio.Tests
 				pm.GetItemProps((int)last.Tag, out op);
 				Assert.Equal(new[] { 1, 10, 20 }, new[] { op.bShow, op.nPosX, op.nPosY });
 				Assert.NotEqual(cookie, (int)last.Tag);
+				Focus(tng.listItems, 0);
+				Assert.Same(font1, TypeDescriptor.GetProperties(grid.SelectedObject)["Font"].GetValue(grid.SelectedObject));
 			}
 		}
 	}

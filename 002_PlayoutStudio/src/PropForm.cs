@@ -475,6 +475,11 @@ namespace PlayoutStudio
                 m_obj.AddOutlinedText(ITEM_TYPE.ITEM_TYPE_TEXT, ref fontNew, 0, ref op, ref size, out nCookie);
                 m_obj.SwitchItems2(m_nCookie, nCookie);
                 m_obj.RemoveItem2(m_nCookie);
+                // Removing the old row and selecting the new one raise selection handling that
+                // would call Init and replace this grid object while its setter is still running.
+                m_fmProp.m_bFreezeInit = true;
+                // The old row goes too, so the rows after it keep their items' fonts.
+                m_fmProp.m_fmMain.m_fmTnG.listItems.Items.Remove(m_Item);
                 m_fmProp.m_fmMain.m_fmTnG.UpdateList();
                 // The last entry of the refreshed TnG list is taken as the new item. The name
                 // sub-item then gets the chosen font, because the Font getter reads it back from
@@ -483,9 +488,6 @@ namespace PlayoutStudio
                 m_Item = m_fmProp.m_fmMain.m_fmTnG.listItems.Items[nLastItem];
                 m_Item.SubItems[NAME_SUBITEM].Font = font;
                 LoadItem();
-                // Selecting the new row raises selection handling that would call Init and replace
-                // this grid object while its setter is still running.
-                m_fmProp.m_bFreezeInit = true;
                 m_Item.Focused = true;
                 m_Item.Selected = true;
                 m_fmProp.m_bFreezeInit = false;
