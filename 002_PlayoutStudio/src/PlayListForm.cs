@@ -71,6 +71,7 @@ namespace PlayoutStudio
 			}
 			catch ( Exception ex )
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show(this, "Error load playlist from '" + fileName + "' file. Check file format", "AlnoDex PlayuotStudio");
 			}
 			file.Close();

@@ -237,19 +237,21 @@ namespace PlayoutStudio
                 get { return m_lStart; }
                 set
                 {
-                    m_lStart = value;
+                    long lStart = value, lStop = m_lStop;
                     lock (m_fmProp.m_fmMain.m_csSeeking) {
                         try {
                             m_obj.SetSeekingFile(m_nIndex);
                             // The player may adjust the requested points. They are read back so
                             // the grid shows what was actually stored.
-                            m_obj.SetInOut(m_nIndex, ref m_lStart, ref m_lStop);
+                            m_obj.SetInOut(m_nIndex, ref lStart, ref lStop);
                             m_obj.GetInOut(m_nIndex, out m_lStart, out m_lStop);
                             // Refreshes the playlist row so its in/out display matches the new
                             // value.
                             m_fmProp.m_fmMain.m_fmPlaylist.UpdateListItem(ref m_Item, m_nIndex);
                         }
-                        catch (Exception) {} 
+                        catch (Exception ex) {
+                            MessageBox.Show(m_fmProp, "Error set In:\n" + ex, "Error");
+                        }
                     }
                 }
             }
@@ -259,15 +261,17 @@ namespace PlayoutStudio
                 get { return m_lStop; }
                 set
                 {
-                    m_lStop = value;
+                    long lStart = m_lStart, lStop = value;
                     lock (m_fmProp.m_fmMain.m_csSeeking) {
                         try {
                             m_obj.SetSeekingFile(m_nIndex);
-                            m_obj.SetInOut(m_nIndex, ref m_lStart, ref m_lStop);
+                            m_obj.SetInOut(m_nIndex, ref lStart, ref lStop);
                             m_obj.GetInOut(m_nIndex, out m_lStart, out m_lStop);
                             m_fmProp.m_fmMain.m_fmPlaylist.UpdateListItem(ref m_Item, m_nIndex);
                         }
-                        catch (Exception) { } 
+                        catch (Exception ex) {
+                            MessageBox.Show(m_fmProp, "Error set Out:\n" + ex, "Error");
+                        }
                     }
                 }
             }
@@ -570,12 +574,7 @@ namespace PlayoutStudio
                 set
                 {
                     OVERLAY_PROPS op = m_op;
-                    op.bsTextString = "";
-                    foreach (string s in value) {
-                        if (op.bsTextString.Length > 0)
-                            op.bsTextString += "\n";
-                        op.bsTextString += s;
-                    }
+                    op.bsTextString = String.Join("\n", value);
                     m_obj.SetItemProps(m_nCookie, ref op, ALL_PROPS);
                     m_op.bsTextString = op.bsTextString;
                     // Refreshes the TnG list, which shows the item's text.

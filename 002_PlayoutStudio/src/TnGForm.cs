@@ -305,8 +305,9 @@ namespace PlayoutStudio
                 this.listItems.Items[nIndex].SubItems[4].Font = this.listItems.Items[nIndex - 1].SubItems[4].Font;
                 this.listItems.Items[nIndex - 1].SubItems[4].Font = tmp;
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                MessageBox.Show(this, "Error move item:\n" + ex, "Error");
             }
         }
 
@@ -335,8 +336,9 @@ namespace PlayoutStudio
                 this.listItems.Items[nIndex].SubItems[4].Font = this.listItems.Items[nIndex + 1].SubItems[4].Font;
                 this.listItems.Items[nIndex + 1].SubItems[4].Font = tmp;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Error move item:\n" + ex, "Error");
             }
         }
 
@@ -367,8 +369,9 @@ namespace PlayoutStudio
                     this.listItems.Items[nIndex].Selected = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Error delete item:\n" + ex, "Error");
             }
         }
     }
